@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -33,7 +34,7 @@ namespace HardOrEasy.Tests
             ProbResult result = Estimate("...\n...\n...\n", restCounts);
 
             double[] probs = result.CalculateResultProbabilities();
-            Assert.Equal(new[] { 0.5849, 0.2881, 0.1270 }, probs.Select(p => System.Math.Round(p, 4)));
+            Assert.Equal(new[] { 0.5849, 0.2881, 0.1270 }, probs.Select(p => Math.Round(p, 4)));
             Assert.Equal(new[] { 626, 316, 16 }, result.CalculateResultStateCounts());
             Assert.All(result.ResultProbs, row => Assert.Equal(10, row.Length));
             Assert.Equal(10, restCounts.Count);
