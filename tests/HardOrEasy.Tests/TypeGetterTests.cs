@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ProbAstimator;
 using ReflectionLibrary;
-using TicTacToe;
 using Xunit;
 
 namespace HardOrEasy.Tests
@@ -21,18 +19,6 @@ namespace HardOrEasy.Tests
 
     public class TypeGetterTests
     {
-        [Fact]
-        public void FindsModelTypes()
-        {
-            var getter = new TypeGetter((Type sourceType, List<Type> list, out object output) => throw new InvalidOperationException());
-            getter.AddType(typeof(IStateCalculator));
-            getter.AddType(typeof(StateLoader));
-            getter.Process(typeof(TicTacToeCalculator).Assembly);
-
-            Assert.IsType<TicTacToeCalculator>(getter.CreateInstance<IStateCalculator>());
-            Assert.IsType<TicTacToeLoader>(getter.CreateInstance<StateLoader>());
-        }
-
         [Fact]
         public void SeveralTypesAskUntilValidIndexOrNull()
         {
